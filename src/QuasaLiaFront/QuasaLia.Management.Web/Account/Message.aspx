@@ -4,7 +4,7 @@
 <form runat="server">
 <h1><asp:Label ID="lblFrontUserName" runat="server" /></h1>
 <% foreach (System.Data.DataRow row in MessageList.Rows) { %>
-<p><%: row["MsgCategory"].ToString() == "BACK_TO_ANGEL" ? UserInfo.UserName : lblFrontUserName.Text %> <%: row["CreatedTime"] %><br /><%: row["Content"] %></p>
+<p><%: row["MsgCategory"].ToString() == QuasaLia.WAModel.Users.MessageCategory.BACK_TO_ANGEL.ToString() ? UserInfo.UserName : lblFrontUserName.Text %> <%: row["CreatedTime"] %><br /><%: row["Content"] %></p>
 <% } %>
 <asp:TextBox ID="txtReply" runat="server" TextMode="MultiLine" />
 <asp:Button ID="btnSubmit" runat="server" Text="回复" OnClick="btnSubmit_Click" />
